@@ -1,0 +1,210 @@
+using UnityEngine;
+
+[System.Serializable]
+public class spinosaurus : MonoBehaviour {
+	public int count;
+	public Transform Target; public int Distanc; public Texture tex; public bool kill1; public int DistBull; public GameObject bullet
+	;public bool dead; public int i; public bool Active; public GameObject actioncam;
+	public float delay; public float adelay;
+	
+	
+	void Start () {
+		DistBull=100;dead=false;
+		// devalue resets DistBull to 100 every 0.02 s, so a distance to a bullet that is gone
+		// cannot keep the dodge check below 10 true.
+		if(!gui_script.stopescene)InvokeRepeating("devalue",0,.02f);
+	}
+	
+	void stoperr () {
+		PlayerPrefs.SetInt("mover",0);
+	}
+	
+	void Update () {
+		// PlayerPrefs is global, so the first hit on any enemy raises "mover" for all of them.
+		// stoperr clears it 0.01 s later.
+		if(PlayerPrefs.GetInt("mover")==1){
+			dead=true;
+			CancelInvoke("Walk_To_Player2");
+			CancelInvoke("Running2");
+			GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
+			Invoke("Walk_To_Player",1);
+			Invoke("stoperr",.01f);
+		}
+		if(dead){
+				transform.LookAt(Target);
+				// The goal is 22 units past the target on z, inside the 25-unit bite range, so the
+				// attack keeps running once there.
+				transform.position=Vector3.MoveTowards(transform.position,new Vector3(Target.position.x,Target.position.y,Target.position.z+22),Time.deltaTime*15);
+			}
+		if(!gui_script.stopescene){
+		Distanc=(int)(Vector3.Distance(Target.position, transform.position));
+		Attack();
+		if(bullet)DistBull=(int)(Vector3.Distance(bullet.transform.position, transform.position));
+		if(DistBull<10 && !dead && !Active){
+			Active=true;
+			CancelInvoke("Running");
+			CancelInvoke("Walk_To_Player");
+			Invoke("Walk_To_Player2",2);
+			print("dead");
+			dead=true;
+		}
+	}
+	}
+	
+	void OnCollisionEnter(Collision collision) {
+		if(!gui_script.stopescene && collision.other.tag == "Bullet"){
+			count++;
+			// Hit 1 sets "mover", hit 4 may show the action camera, hit 5 kills.
+			if(count==1)
+				PlayerPrefs.SetInt("mover",1);
+				else if(count==4){
+					
+					if(Application.loadedLevel==1){
+						// Each level expects a score of 5*level-1. For level 3 that is 14, so this
+						// kill makes it 15.
+						if(gui_script.currentscore==4)
+						actioncam.SetActive(true);
+					}
+					else if(Application.loadedLevel==2){
+						if(gui_script.currentscore==9)
+						actioncam.SetActive(true);
+					}
+					else if(Application.loadedLevel==3){
+						if(gui_script.currentscore==14)
+						actioncam.SetActive(true);
+					}
+					else if(Application.loadedLevel==4){
+						if(gui_script.currentscore==19)
+						actioncam.SetActive(true);
+					}
+					else if(Application.loadedLevel==5){
+						if(gui_script.currentscore==24)
+						actioncam.SetActive(true);
+					}
+					else if(Application.loadedLevel==6){
+						if(gui_script.currentscore==29)
+						actioncam.SetActive(true);
+					}
+				}
+			else if(count==5){
+				dead=false;
+				gui_script.currentscore+=1;
+				CancelInvoke("Attack");
+				CancelInvoke("Running");
+				CancelInvoke("Walk_To_Player");
+				CancelInvoke("Walk_To_Player2");
+				CancelInvoke("Running2");
+				GetComponent<Animation>().Play("die", PlayMode.StopAll);
+				Destroy(gameObject, 5);
+			}
+			// Every bullet hit schedules this, so the camera goes off 5 s after each hit.
+			Invoke("des22",5);
+		}
+	}
+	
+	void  des22 () {
+		actioncam.SetActive(false);
+	}
+	
+	void Walk_To_Player () {
+		if(!gui_script.stopescene){
+		transform.LookAt(Target);
+		// The cast truncates toward zero, so the sideways jump is -9 to 9, and any draw between -1
+		// and 1 gives 0.
+		i = (int)Random.Range(-10f, 10f);
+		Vector3 pos = transform.position;
+		pos.x = transform.position.x +i;
+		transform.position=pos;
+		GetComponent<Animation>().Play("run", PlayMode.StopAll);
+		InvokeRepeating("Running",0,.03f);
+	}
+	}
+	
+	void Walk_To_Player2 () {
+		if(!gui_script.stopescene){
+		transform.LookAt(Target);
+		i = (int)Random.Range(-10f, 10f);
+		Vector3 pos = transform.position;
+		pos.x = transform.position.x +i;
+		transform.position=pos;
+		GetComponent<Animation>().Play("run", PlayMode.StopAll);
+		InvokeRepeating("Running2",0,.03f);
+	}
+	}
+	
+	void Running () {
+		if(!gui_script.stopescene)
+		transform.Translate(Vector3.forward*Time.deltaTime*5);
+	}
+	
+	void Running2 () {
+		if(!gui_script.stopescene)
+		transform.Translate(Vector3.forward*Time.deltaTime*5);
+	}
+	
+	void Attack () {
+		if(!gui_script.stopescene){
+		bullet=GameObject.FindGameObjectWithTag("Bullet");
+		if(Distanc<30){
+		// Within 25 units the CancelInvoke below removes this call before it fires, so the run
+		// clip plays only at 25 to 29 units.
+		Invoke("animat",0);
+		if(Distanc<25){
+			GetComponent<Animation>().Play("bite", PlayMode.StopAll);
+			Dam();
+			audioplay();
+			CancelInvoke("animat");
+			CancelInvoke("Running");
+			CancelInvoke("Running2");
+			kill1=true;
+			}
+		}
+		}
+	}
+	
+	void  animat () {
+		if(!gui_script.stopescene)
+		GetComponent<Animation>().Play("run", PlayMode.StopAll);
+	}
+	
+	void  OnGUI () {
+		if(!gui_script.stopescene && kill1)
+		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), tex);
+	}
+	
+	void  devalue () {
+		if(!gui_script.stopescene)
+		DistBull=100;
+	}
+	
+	void  Dam () {
+		if(!gui_script.stopescene){
+			// A delay of 0 means the timer is unset. The first contact only starts it, then health
+			// drops by at most 5 every 0.2 s, up to 25 per second.
+			if (delay == 0)
+            delay = Time.time;
+        if (delay + .2f > Time.time)
+            return;
+			gui_script.HEALTH -=5;
+ 			delay = Time.time;
+ 		}
+	}
+	
+	void audioplay () {
+		if(!gui_script.stopescene){
+			if(main_menu.soundbool==true){
+				// The sound plays at most once per second and stops at once if gui_script.kill is
+				// set.
+				if (adelay == 0)
+				            adelay = Time.time;
+				        if (adelay + 1 > Time.time)
+				            return;
+				   Target.GetComponent<AudioSource>().Play();
+				   print("nva");
+			 	adelay = Time.time;
+			 	if(gui_script.kill)
+			 		Target.GetComponent<AudioSource>().Stop();
+			}
+		}
+	}
+}
