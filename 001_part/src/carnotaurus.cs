@@ -346,7 +346,7 @@ a = true;
 if(gui_script.stopescene == false)
 {
 
-if(main_menu.soundbool == a)
+if(live_manue.IsSound == a)
 {                
 if (adelay == 0){adelay = Time.time;}
    // This uses the same throttle as Dam, with one second: the bite sound restarts at most once a

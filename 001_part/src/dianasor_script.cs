@@ -231,7 +231,7 @@ public virtual void  audioplay (){
 	bool check= true;
 	if(gui_script.stopescene== false)
 		{
-	if(main_menu.soundbool==check)
+	if(live_manue.IsSound==check)
 	{
 	// Uses the same zero start as Dam, so the sound plays at most once a second. If
 	// gui_script.kill is set, it is stopped right after it starts.

@@ -17,7 +17,7 @@ public class live_manue : MonoBehaviour
 	public GUIStyle help;
 
 	public Rect playPos;
-	public bool IsSound = true;
+	public static bool IsSound = true;
 	public bool Isdialog;
 	public bool helpdialog, levelshow;
 	public Rect morePos;
@@ -335,7 +335,7 @@ public class live_manue : MonoBehaviour
     if(IsSound)
       if(GUI.Button(soundpos,"",soundon))
 		{IsSound=false;
-		// Needs an AudioSource on this GameObject. IsSound tracks only this menu's music.
+		// Needs an AudioSource on this GameObject. IsSound is static: the creatures' bite sound reads it too.
 		GetComponent<AudioSource>().Stop();}
     if(!IsSound)
       if(GUI.Button(soundpos,"",soundoff))

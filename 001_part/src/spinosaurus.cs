@@ -192,7 +192,7 @@ public class spinosaurus : MonoBehaviour {
 	
 	void audioplay () {
 		if(!gui_script.stopescene){
-			if(main_menu.soundbool==true){
+			if(live_manue.IsSound==true){
 				// The sound plays at most once per second and stops at once if gui_script.kill is
 				// set.
 				if (adelay == 0)

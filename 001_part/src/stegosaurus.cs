@@ -182,7 +182,7 @@ public class stegosaurus : MonoBehaviour {
 	
 	void audioplay () {
 		if(!gui_script.stopescene){
-			if(main_menu.soundbool==true){
+			if(live_manue.IsSound==true){
 				// This limits the attack sound to once per second.
 				if (adelay == 0)
 				            adelay = Time.time;

@@ -1,6 +1,13 @@
 namespace OnePF
 {
 	/// <summary>
+	/// Settings handed to IOpenIAB.init.
+	/// </summary>
+	public class Options
+	{
+	}
+
+	/// <summary>
 	/// Choices for how much purchase verification is done.
 	/// </summary>
 	public enum OptionsVerifyMode

@@ -1,0 +1,9 @@
+namespace OnePF
+{
+	/// <summary>
+	/// A purchase handed to IOpenIAB.consumeProduct.
+	/// </summary>
+	public class Purchase
+	{
+	}
+}
