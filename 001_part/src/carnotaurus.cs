@@ -178,6 +178,8 @@ void OnCollisionEnter (Collision collision)
 		 			// no branch.
 		 			Destroy(gameObject,5);
 		 }
+		 // Every bullet hit schedules this, so the camera goes off 5 s after each hit.
+		 Invoke("des22",5);
 		}
 	}
 }

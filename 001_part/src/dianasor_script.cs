@@ -85,7 +85,7 @@ public virtual void  OnCollisionEnter ( Collision collision  ){
 												if(count==4){
 																	// Only build indices 1 to 6 have a score at which
 																	// the fourth hit shows actioncam.
-																	if(Application.loadedLevel==1){ if( gui_script.currentscore==3)actioncam.SetActive(true);}
+																	if(Application.loadedLevel==1){ if( gui_script.currentscore==4)actioncam.SetActive(true);}
 																	if(Application.loadedLevel==2){ if( gui_script.currentscore==9)actioncam.SetActive(true);}
 																	if(Application.loadedLevel==3){ if( gui_script.currentscore==14)actioncam.SetActive(true);}
 																	if(Application.loadedLevel==4){ if( gui_script.currentscore==19)actioncam.SetActive(true);}
@@ -109,6 +109,9 @@ public virtual void  OnCollisionEnter ( Collision collision  ){
 								
 								
 								}
+												// Every bullet hit schedules this, so the camera
+												// goes off 5 s after each hit.
+												Invoke("des22",5);
 						  	
 								}
 								}

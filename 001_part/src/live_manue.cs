@@ -116,6 +116,8 @@ public class live_manue : MonoBehaviour
 	{
 
   	Invoke("menueee",2.5f);
+	// Next on a level's win panel opens the menu on the level map.
+	levelshow=gui_script.lvlshow;
   	if(isMenuAds==true)
     isMenuAds=false;
 

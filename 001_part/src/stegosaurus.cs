@@ -12,15 +12,19 @@ public class stegosaurus : MonoBehaviour {
 		if(!gui_script.stopescene)InvokeRepeating("devalue",0,.02f);
 	}
 	
+	void stoperr () {
+		PlayerPrefs.SetInt("mover",0);
+	}
+	
 	void Update () {
-		// This class never sets "mover" back to 0, so while the flag stays 1 this block repeats
-		// every frame.
+		// "mover" is shared by every creature; stoperr clears it 0.01 s after this block runs.
 		if(PlayerPrefs.GetInt("mover")==1){
 			dead=true;
 			CancelInvoke("Walk_To_Player2");
 			CancelInvoke("Running2");
 			GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
 			Invoke("Walk_To_Player",1);
+			Invoke("stoperr",.01f);
 		}
 		if(dead){
 				transform.LookAt(Target);
@@ -87,10 +91,11 @@ public class stegosaurus : MonoBehaviour {
 				CancelInvoke("Walk_To_Player2");
 				CancelInvoke("Running2");
 				GetComponent<Animation>().Play("die", PlayMode.StopAll);
-				// The body is removed after 3 s. des22 is never scheduled here, so the camera is
-				// not switched off by this class.
+				// The body is removed after 3 s.
 				Destroy(gameObject, 3);
 			}
+			// Every bullet hit schedules this, so the camera goes off 5 s after each hit.
+			Invoke("des22",5);
 		}
 	}
 	void  des22 () {

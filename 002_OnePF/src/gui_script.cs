@@ -269,9 +269,10 @@ Etimer = (int)(timeDuration - startTime);
 				levelcompletedads=false;
 			}
 			// Unlocks the next level only when this level index is at or past the saved value, so
-			// replaying an earlier level never lowers progress.
+			// replaying an earlier level never lowers progress. The level map reads "LockedLevel".
 			if(Application.loadedLevel>=PlayerPrefs.GetInt("levelss")){
 				PlayerPrefs.SetInt("levelss",Application.loadedLevel+1);
+				PlayerPrefs.SetInt("LockedLevel"+(Application.loadedLevel+1),1);
 			}
 
 					joystack = GameObject.FindGameObjectsWithTag("joyestack");
@@ -522,8 +523,8 @@ Etimer = (int)(timeDuration - startTime);
 
 	public static bool levelcompletedads=true;
 		/// <summary>
-		/// Loads scene index 0 and sets lvlshow, which Start clears on the next level load of this
-		/// script.
+		/// Loads scene index 0 and sets lvlshow, so the menu opens on its level map; Start clears
+		/// it on the next level load of this script.
 		/// </summary>
 		public void nextt(){
 			Application.LoadLevel(0);

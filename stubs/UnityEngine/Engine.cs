@@ -35,6 +35,7 @@ namespace UnityEngine
 		internal static int? load;
 		static System.Action<int> build;
 		static bool building;
+		static double now, levelStart;
 		static readonly List<(GameObject target, GameObject other)> hits = new List<(GameObject, GameObject)>();
 		static readonly List<(GameObject target, float due)> destroys = new List<(GameObject, float)>();
 
@@ -45,7 +46,7 @@ namespace UnityEngine
 		{
 			scenes = sceneNames; build = builder; quit = false;
 			objects.Clear(); invokes.Clear(); destroys.Clear(); hits.Clear(); PlayerPrefs.ints.Clear();
-			Time.time = 0;
+			now = Time.time = 0;
 			Load(scene);
 		}
 
@@ -78,8 +79,9 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = Step * Time.timeScale;
-			Time.time += Time.deltaTime;
-			Time.timeSinceLevelLoad += Time.deltaTime;
+			now += Time.deltaTime;
+			Time.time = (float)now;
+			Time.timeSinceLevelLoad = (float)(now - levelStart);
 			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started) { b.started = true; Send(b, "Start"); }
 			foreach (MonoBehaviour b in Behaviours()) Send(b, "Update");
@@ -113,6 +115,7 @@ namespace UnityEngine
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scenes[index];
 			Time.timeSinceLevelLoad = 0;
+			levelStart = now;
 			building = true;
 			build(index);
 			building = false;

@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		public bool Contains(float px, float py) { return px >= x && px < x + width && py >= y && py < y + height; }
 
-		public override string ToString() { return x + "," + y + "," + width + "," + height; }
+		public override string ToString() { return string.Format("{0:0.##},{1:0.##},{2:0.##},{3:0.##}", x, y, width, height); }
 	}
 
 	public struct Color
