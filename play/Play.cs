@@ -18,7 +18,9 @@ public static class Play
 	{
 		Start(args.Length > 0 ? args[0] : "manue");
 		string line;
-		while (!Engine.quit && (line = Console.ReadLine()) != null) Command(line);
+		while (!Engine.quit && (line = Console.ReadLine()) != null)
+			try { Command(line); }
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) { Out.WriteLine("unknown command: " + line); }
 	}
 
 	public static void Start(string scene)
