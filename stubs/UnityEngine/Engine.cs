@@ -45,7 +45,7 @@ namespace UnityEngine
 		public static void Start(string[] sceneNames, System.Action<int> builder, int scene)
 		{
 			scenes = sceneNames; build = builder; quit = false;
-			objects.Clear(); invokes.Clear(); destroys.Clear(); hits.Clear(); PlayerPrefs.ints.Clear();
+			PlayerPrefs.ints.Clear();
 			now = Time.time = 0;
 			Load(scene);
 		}
@@ -111,7 +111,7 @@ namespace UnityEngine
 		static void Load(int index)
 		{
 			foreach (GameObject o in objects) o.destroyed = true;
-			objects.Clear(); invokes.Clear(); destroys.Clear(); load = null;
+			objects.Clear(); invokes.Clear(); destroys.Clear(); hits.Clear(); load = null;
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scenes[index];
 			Time.timeSinceLevelLoad = 0;
