@@ -57,7 +57,7 @@ namespace UnityEngine
 		/// <summary>Delivers OnCollisionEnter to the target in the next frame, after Update.</summary>
 		public static void Collide(GameObject target, GameObject other) { hits.Add((target, other)); }
 
-		internal static List<GameObject> Live() { return objects.FindAll(o => o.activeSelf && !o.destroyed); }
+		internal static List<GameObject> Live() { return objects.FindAll(o => o.activeSelf); }
 
 		internal static void Destroy(GameObject obj, float delay) { destroys.Add((obj, Time.time + delay)); }
 
@@ -88,7 +88,7 @@ namespace UnityEngine
 			foreach (var hit in hits) hit.target.SendMessage("OnCollisionEnter", new Collision { other = hit.other });
 			hits.Clear();
 			foreach (Call call in invokes.FindAll(c => c.due <= Time.time))
-				if (invokes.Contains(call) && call.target.gameObject.activeSelf && !call.target.gameObject.destroyed)
+				if (invokes.Contains(call) && call.target.gameObject.activeSelf)
 				{
 					if (call.rate < 0) invokes.Remove(call); else call.due += call.rate;
 					Send(call.target, call.method);
