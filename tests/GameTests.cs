@@ -109,8 +109,20 @@ public class GameTests
 		string charge = Do("hit spinosaurus3", "wait 0.1");
 		foreach (string creature in AllOfLevel1) Assert.Contains(creature + " plays swing1", charge);
 		Assert.Equal(0, PlayerPrefs.GetInt("mover"));
-		Assert.Contains("DrawTexture 0,0,800,480 tex", Do("wait 4.5", "show"));
+		// A second first hit restarts the charge at one run's speed, not two.
+		Transform[] creatures = GameObject.FindGameObjectsWithTag("dianasor").Select(c => c.transform).ToArray();
+		Do("wait 1.4", "hit carnotaurus1", "wait 1.1");
+		Vector3[] before = creatures.Select(c => c.position).ToArray();
+		Do("wait 0.5");
+		for (int i = 0; i < creatures.Length; i++)
+			Assert.InRange(Vector3.Distance(before[i], creatures[i].position), 8.5, 10);
+		Assert.Contains("DrawTexture 0,0,800,480 tex", Do("wait 2", "show"));
 		Assert.True(gui_script.HEALTH < 200);
+		// Bodies killed in reach neither bite nor follow the "mover" that two of them raise.
+		string[] killed = AllOfLevel1.Take(4).ToArray();
+		string output = Do(Kill(killed));
+		foreach (string creature in killed)
+			Assert.DoesNotContain(creature + " plays", output.Split(creature + " plays die")[1]);
 	}
 
 	[Fact]
@@ -134,13 +146,13 @@ public class GameTests
 	[Fact]
 	public void HealthBandsFollowHealthAndZeroKills()
 	{
-		int[] bands = { 180, 160, 130, 110, 80, 60, 50, 40, 30, 20, 10 };
+		int[] bands = { 180, 160, 130, 110, 80, 60, 50, 40, 30, 20 };
 		Start("level1", "hit carnotaurus1");
 		while (!gui_script.kill)
 		{
 			string bar = Regex.Match(Do("wait 0.02", "show"), @"h\d\d").Value;
 			int health = gui_script.HEALTH;
-			string expected = health <= 0 ? "h12" : health <= 10 ? "" : "h" + (bands.Count(b => health <= b) + 1).ToString("00");
+			string expected = health <= 0 ? "h12" : "h" + (bands.Count(b => health <= b) + 1).ToString("00");
 			Assert.Equal(expected, bar);
 		}
 		Assert.True(gui_script.HEALTH <= 0);

@@ -51,11 +51,18 @@ void Update ()
 // mover is stored in PlayerPrefs, so every instance reads it; stoperr clears it 0.01 s later.
 if(PlayerPrefs.GetInt("mover") == 1)
 {
+// A creature killed by its fifth hit only clears the flag. The charge under way is cancelled
+// first, so a later flag does not add a second run.
+if(count < 5)
+{
 dead = true;
+CancelInvoke("Walk_To_Player");
+CancelInvoke("Running");
 CancelInvoke("Walk_To_Player2");
 CancelInvoke("Running2");
 GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
 Invoke("Walk_To_Player", 1);
+}
 
 Invoke("stoperr", 0.01f);
 
@@ -74,7 +81,8 @@ transform.position = Vector3.MoveTowards(transform.position,new Vector3(Target.p
 
 
 
-if(gui_script.stopescene == false)
+// A dead creature no longer bites or dodges.
+if(gui_script.stopescene == false && count < 5)
 {
 
 Distanc = (int)Vector3.Distance(Target.position,transform.position);

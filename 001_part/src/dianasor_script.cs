@@ -36,11 +36,18 @@ public virtual void  Update (){
 if(PlayerPrefs.GetInt("mover")==1)
 
 	{
-		dead=true;
-		CancelInvoke("Walk_To_Player2");
-		CancelInvoke("Running2");
-		GetComponent<Animation>().Play("swing1",PlayMode.StopSameLayer); 
-		Invoke("Walk_To_Player",1);
+		// A creature killed by its fifth hit only clears the flag. The charge under way is
+		// cancelled first, so a later flag does not add a second run.
+		if(count<5)
+		{
+			dead=true;
+			CancelInvoke("Walk_To_Player");
+			CancelInvoke("Running");
+			CancelInvoke("Walk_To_Player2");
+			CancelInvoke("Running2");
+			GetComponent<Animation>().Play("swing1",PlayMode.StopSameLayer); 
+			Invoke("Walk_To_Player",1);
+		}
 		// Clearing "mover" after 0.01 s limits this block to the frames inside that window.
 		Invoke("stoperr",0.01f);
 		
@@ -51,7 +58,8 @@ if(dead==true)
 		{  transform.LookAt(Target);
 				transform.position=Vector3.MoveTowards(transform.position,new Vector3(Target.position.x,Target.position.y,Target.position.z+22),Time.deltaTime*15);
 		}
-if(gui_script.stopescene== false)
+// A dead creature no longer bites or dodges.
+if(gui_script.stopescene== false && count<5)
        {
 			Distanc=(int)(Vector3.Distance(Target.position,transform.position)); 
 			Attack ();

@@ -19,11 +19,17 @@ public class stegosaurus : MonoBehaviour {
 	void Update () {
 		// "mover" is shared by every creature; stoperr clears it 0.01 s after this block runs.
 		if(PlayerPrefs.GetInt("mover")==1){
-			dead=true;
-			CancelInvoke("Walk_To_Player2");
-			CancelInvoke("Running2");
-			GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
-			Invoke("Walk_To_Player",1);
+			// A creature killed by its fifth hit only clears the flag. The charge under way is
+			// cancelled first, so a later flag does not add a second run.
+			if(count<5){
+				dead=true;
+				CancelInvoke("Walk_To_Player");
+				CancelInvoke("Running");
+				CancelInvoke("Walk_To_Player2");
+				CancelInvoke("Running2");
+				GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
+				Invoke("Walk_To_Player",1);
+			}
 			Invoke("stoperr",.01f);
 		}
 		if(dead){
@@ -32,7 +38,8 @@ public class stegosaurus : MonoBehaviour {
 				transform.position=Vector3.MoveTowards(transform.position,new Vector3(Target.position.x,Target.position.y,Target.position.z+22),Time.deltaTime*15);
 				print("dead..............");
 			}
-		if(!gui_script.stopescene){
+		// A dead creature no longer bites or dodges.
+		if(!gui_script.stopescene && count<5){
 		Distanc=(int)(Vector3.Distance(Target.position, transform.position));
 		Attack();
 		if(bullet)DistBull=(int)(Vector3.Distance(bullet.transform.position, transform.position));

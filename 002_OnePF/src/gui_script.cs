@@ -360,7 +360,7 @@ Etimer = (int)(timeDuration - startTime);
 			GUI.DrawTexture(new Rect(GetWidth(10),GetHeight(140),GetWidth(50),GetHeight(120)),h09);
 		else if(HEALTH>20)
 			GUI.DrawTexture(new Rect(GetWidth(10),GetHeight(140),GetWidth(50),GetHeight(120)),h10);
-		else if(HEALTH>10)
+		else if(HEALTH>0)
 			GUI.DrawTexture(new Rect(GetWidth(10),GetHeight(140),GetWidth(50),GetHeight(120)),h11);
 		else if(HEALTH<=0){ 
 			GUI.DrawTexture(new Rect(GetWidth(10),GetHeight(140),GetWidth(50),GetHeight(120)),h12);
