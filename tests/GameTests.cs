@@ -60,6 +60,7 @@ public class GameTests
 		string off = Start("manue", "wait 2.6", "click 30 430", "wait 0.1", "show");
 		Assert.Contains("menu sound stops", off);
 		Assert.Contains("MainMenu/music_off", off);
+		Assert.Contains("menu sound stops", Start("manue", "wait 2.6"));
 		Assert.Contains("menu sound plays", Do("click 30 430", "wait 0.1"));
 		Assert.Contains("player sound plays", Start("level1", "hit carnotaurus1", "wait 9"));
 		live_manue.IsSound = false;

@@ -118,6 +118,8 @@ public class live_manue : MonoBehaviour
   	Invoke("menueee",2.5f);
 	// Next on a level's win panel opens the menu on the level map.
 	levelshow=gui_script.lvlshow;
+	// IsSound outlives the scene, so a menu loaded with the sound off keeps its music off.
+	if(!IsSound)GetComponent<AudioSource>().Stop();
   	if(isMenuAds==true)
     isMenuAds=false;
 
