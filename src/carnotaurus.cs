@@ -349,14 +349,10 @@ delay = Time.time;
 
 void audioplay()
 {
-bool a;
-
-a = true;
-
 if(gui_script.stopescene == false)
 {
 
-if(live_manue.IsSound == a)
+if(live_manue.IsSound == true)
 {                
 if (adelay == 0){adelay = Time.time;}
    // This uses the same throttle as Dam, with one second: the bite sound restarts at most once a

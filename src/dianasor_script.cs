@@ -137,10 +137,9 @@ public virtual void  Walk_To_Player (){
 			// Both float ends are included and the cast truncates toward zero, so -3.7 becomes -3
 			// and 0 is the likeliest offset.
 			i=(int)UnityEngine.Random.Range(-10f,10f);
-			float fff=transform.position.x+i;
-			Vector3 vvvvvv=transform.position;
-			vvvvvv.x=fff;
-			transform.position=vvvvvv;
+			Vector3 pos=transform.position;
+			pos.x=transform.position.x+i;
+			transform.position=pos;
 			GetComponent<Animation>().Play("run",PlayMode.StopSameLayer);
 			InvokeRepeating ("Running", 0f, 0.03f);
 		}
@@ -150,10 +149,9 @@ public virtual void  Walk_To_Player2 (){
       {
 			transform.LookAt(Target);
 			i=(int)UnityEngine.Random.Range(-10f,10f);
-			float fff=transform.position.x+i;
-			Vector3 vvvvvv=transform.position;
-			vvvvvv.x=fff;
-			transform.position=vvvvvv;
+			Vector3 pos=transform.position;
+			pos.x=transform.position.x+i;
+			transform.position=pos;
 			GetComponent<Animation>().Play("run",PlayMode.StopSameLayer);
 			InvokeRepeating ("Running2", 0f, 0.03f);
 		}
@@ -239,10 +237,9 @@ public virtual void  Dam (){
 public virtual void  audioplay (){
 	
 	
-	bool check= true;
 	if(gui_script.stopescene== false)
 		{
-	if(live_manue.IsSound==check)
+	if(live_manue.IsSound==true)
 	{
 	// Uses the same zero start as Dam, so the sound plays at most once a second. If
 	// gui_script.kill is set, it is stopped right after it starts.

@@ -99,7 +99,7 @@ public class gui_script : MonoBehaviour {
 		
 		// Layout uses an 800x480 design grid scaled to the screen; at 1600x960 this square sits at
 		// x 1460, y 100, 80 pixels wide.
-		pauseRect=new Rect((int)(GetWidth(800-70)),(int)(GetHeight(40+10)), GetWidth(40), GetWidth(40));
+		pauseRect=new Rect(GetWidth(800-70),GetHeight(40+10), GetWidth(40), GetWidth(40));
 		
 		levelfailedtxture=Resources.Load("failed-frame")as Texture2D;
 		TitleTexture=Resources.Load("level-cmplted-frame")as Texture2D;
@@ -194,7 +194,7 @@ Etimer = (int)(timeDuration - startTime);
 		if (startTime<timeDuration) {
 			GUI.color=Color.green;
 				labels.fontSize=TimerFormat.getFontSize(22);
-				GUI.Box(new Rect(0.7f*w,0*h,w*0.2f,h*0.04f),"Time : "+ TimerFormat.FormatTime((int)Etimer),labels);
+				GUI.Box(new Rect(0.7f*w,0*h,w*0.2f,h*0.04f),"Time : "+ TimerFormat.FormatTime(Etimer),labels);
 			
 			} 
 			else {

@@ -412,8 +412,6 @@ public class live_manue : MonoBehaviour
     
     
     
-        int getLevel=PlayerPrefs.GetInt("level"+level);
-
 					        bool isGetLocked;
 					  //_________locked or unlocked_____
 					        if (PlayerPrefs.GetInt ("LockedLevel"+level)==0) {
@@ -425,8 +423,6 @@ public class live_manue : MonoBehaviour
 
         
         Rect rect =new Rect (x,y,w,h);
-        int width=(int)rect.width;
-        int height=(int)rect.height;
       
 
     		// GUI.Button must stay first. If the lock test came first, short-circuiting would skip
