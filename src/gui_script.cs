@@ -50,17 +50,17 @@ public class gui_script : MonoBehaviour {
 	private bool ispaused=false;
 	public static bool levelcomplet=false;
 	
-	private GameObject[] elephant;
-	private GameObject[] sniper;
-	private GameObject[] joystack;
+	private GameObject[] dinosaurs;
+	private GameObject[] guns;
+	private GameObject[] joysticks;
 	private GameObject[] Stags;
 	private GameObject[] loins;
 	private GameObject[] wolf;
 	private float vSliderValue;
 	
-	private bool isDeathAds=true;
-	private bool ishyzpAds=true;
-	private bool ishyzpAds2=true;
+	private bool isPauseAds=true;
+	private bool isKillAds=true;
+	private bool isTimeOverAds=true;
 	private bool isleadAds=true;
 	
 	public double timeDuration=160;
@@ -234,24 +234,24 @@ Etimer = (int)(timeDuration - startTime);
 		{
 			// Time over hides every object tagged "dianasor" as well as the gun and joystick, so
 			// nothing keeps moving behind the loss panel.
-			elephant = GameObject.FindGameObjectsWithTag("dianasor");
-			foreach (GameObject elephant in elephant) {
-				elephant.SetActive(false);
+			dinosaurs = GameObject.FindGameObjectsWithTag("dianasor");
+			foreach (GameObject dinosaur in dinosaurs) {
+				dinosaur.SetActive(false);
 			}
 			// The one-shot flag writes the "adder" value once per round even though OnGUI runs
 			// this block on every GUI event.
-			if(ishyzpAds2==true)
+			if(isTimeOverAds==true)
 			{
 				PlayerPrefs.SetInt("adder",3);
-				ishyzpAds2=false;
+				isTimeOverAds=false;
 			}
-			joystack = GameObject.FindGameObjectsWithTag("joyestack");
-			foreach (GameObject joystack in joystack) {
-				joystack.SetActive(false);
+			joysticks = GameObject.FindGameObjectsWithTag("joyestack");
+			foreach (GameObject joystick in joysticks) {
+				joystick.SetActive(false);
 			}
-			sniper = GameObject.FindGameObjectsWithTag("gun");
-			foreach (GameObject sniper in sniper) {
-				sniper.SetActive(false);
+			guns = GameObject.FindGameObjectsWithTag("gun");
+			foreach (GameObject gun in guns) {
+				gun.SetActive(false);
 			}
 			show=false;
 			stopescene=true;
@@ -275,13 +275,13 @@ Etimer = (int)(timeDuration - startTime);
 				PlayerPrefs.SetInt("LockedLevel"+(Application.loadedLevel+1),1);
 			}
 
-					joystack = GameObject.FindGameObjectsWithTag("joyestack");
-					foreach (GameObject joystack in joystack) {
-						joystack.SetActive(false);
+					joysticks = GameObject.FindGameObjectsWithTag("joyestack");
+					foreach (GameObject joystick in joysticks) {
+						joystick.SetActive(false);
 					}
-					sniper = GameObject.FindGameObjectsWithTag("gun");
-					foreach (GameObject sniper in sniper) {
-						sniper.SetActive(false);
+					guns = GameObject.FindGameObjectsWithTag("gun");
+					foreach (GameObject gun in guns) {
+						gun.SetActive(false);
 					}
 					show=false;
 					gamewinapnel.SetActive(true);
@@ -291,24 +291,24 @@ Etimer = (int)(timeDuration - startTime);
 		
 		if(kill==true&&timeOver==false&&levelcomplet==false&&ispaused==false)
 		{
-			elephant = GameObject.FindGameObjectsWithTag("dianasor");
-			foreach (GameObject elephant in elephant) {
-				elephant.SetActive(false);
+			dinosaurs = GameObject.FindGameObjectsWithTag("dianasor");
+			foreach (GameObject dinosaur in dinosaurs) {
+				dinosaur.SetActive(false);
 			}
-			if(ishyzpAds==true)
+			if(isKillAds==true)
 			{
 				PlayerPrefs.SetInt("adder",3);
 				print ("Game_add on Player_Kill");
-				ishyzpAds=false;
+				isKillAds=false;
 			}
 			
-			sniper = GameObject.FindGameObjectsWithTag("gun");
-			foreach (GameObject sniper in sniper) {
-				sniper.SetActive(false);
+			guns = GameObject.FindGameObjectsWithTag("gun");
+			foreach (GameObject gun in guns) {
+				gun.SetActive(false);
 			}
-			joystack = GameObject.FindGameObjectsWithTag("joyestack");
-			foreach (GameObject joystack in joystack) {
-				joystack.SetActive(false);
+			joysticks = GameObject.FindGameObjectsWithTag("joyestack");
+			foreach (GameObject joystick in joysticks) {
+				joystick.SetActive(false);
 			}
 			
 			GetComponent<AudioSource>().Stop();
@@ -320,11 +320,11 @@ Etimer = (int)(timeDuration - startTime);
 		//when pause user..........
 		if(kill==false&&timeOver==false&&levelcomplet==false&&ispaused==true)
 		{
-			if(isDeathAds==true)
+			if(isPauseAds==true)
 			{
 				print ("Game_Pause Add");
 				PlayerPrefs.SetInt("adder",1);
-				isDeathAds=false;
+				isPauseAds=false;
 			}
 			show=false;
 			GetComponent<AudioSource>().Stop();
@@ -463,7 +463,7 @@ Etimer = (int)(timeDuration - startTime);
 				ispaused=false;
 				show=true;
 				Time.timeScale=1;
-				isDeathAds=true;
+				isPauseAds=true;
 				GetComponent<AudioSource>().Play();
 				// Extends the deadline by the whole seconds spent paused, so 40 seconds paused
 				// moves a 160-second limit to 200.
@@ -515,7 +515,7 @@ Etimer = (int)(timeDuration - startTime);
 		ispaused=false;
 		show=true;
 		Time.timeScale=1;
-		isDeathAds=true;
+		isPauseAds=true;
 		pausepanel.SetActive(false);
 		GetComponent<AudioSource>().Play();
 		timeDuration+=(int)(Time.timeSinceLevelLoad-pauseTime);
