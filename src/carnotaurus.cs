@@ -38,7 +38,7 @@ void Start () {
 
 
 
-void stoperr()
+void stopMover()
 {
 PlayerPrefs.SetInt("mover",0);
 }
@@ -48,7 +48,7 @@ void Update ()
 
 
 
-// mover is stored in PlayerPrefs, so every instance reads it; stoperr clears it 0.01 s later.
+// mover is stored in PlayerPrefs, so every instance reads it; stopMover clears it 0.01 s later.
 if(PlayerPrefs.GetInt("mover") == 1)
 {
 // A creature killed by its fifth hit only clears the flag. The charge under way is cancelled
@@ -64,7 +64,7 @@ GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
 Invoke("Walk_To_Player", 1);
 }
 
-Invoke("stoperr", 0.01f);
+Invoke("stopMover", 0.01f);
 
 }
 
@@ -187,12 +187,12 @@ void OnCollisionEnter (Collision collision)
 		 			Destroy(gameObject,5);
 		 }
 		 // Every bullet hit schedules this, so the camera goes off 5 s after each hit.
-		 Invoke("des22",5);
+		 Invoke("hideActioncam",5);
 		}
 	}
 }
 
-void des22()
+void hideActioncam()
 {
  actioncam.SetActive(false);
 

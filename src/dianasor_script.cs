@@ -25,7 +25,7 @@ public class dianasor_script : MonoBehaviour {
 		
 	}
 
-	public virtual void stoperr()
+	public virtual void stopMover()
 	{
 		PlayerPrefs.SetInt("mover",0);
 		
@@ -49,7 +49,7 @@ if(PlayerPrefs.GetInt("mover")==1)
 			Invoke("Walk_To_Player",1);
 		}
 		// Clearing "mover" after 0.01 s limits this block to the frames inside that window.
-		Invoke("stoperr",0.01f);
+		Invoke("stopMover",0.01f);
 		
 	}
 // While dead is true, the creature closes at 15 units/s on a point 22 units past Target on z. The
@@ -119,14 +119,14 @@ public virtual void  OnCollisionEnter ( Collision collision  ){
 								}
 												// Every bullet hit schedules this, so the camera
 												// goes off 5 s after each hit.
-												Invoke("des22",5);
+												Invoke("hideActioncam",5);
 						  	
 								}
 								}
 								 
 		
 		}
-public virtual void  des22 (){
+public virtual void  hideActioncam (){
 	actioncam.SetActive(false);
 
 	}

@@ -85,7 +85,7 @@ public class live_manue : MonoBehaviour
      /// Runs 2.5 s after Start. Until then the play style, title, dialog frame, help picture and
      /// main-menu rects keep their inspector values.
      /// </summary>
-     virtual public void menueee()
+     virtual public void loadMenu()
 	{
 				//play
 				playStyle.normal.background=(Texture2D)Resources.Load("MainMenu/menu_Play_N");
@@ -115,7 +115,7 @@ public class live_manue : MonoBehaviour
 	virtual public void Start()
 	{
 
-  	Invoke("menueee",2.5f);
+  	Invoke("loadMenu",2.5f);
 	// Next on a level's win panel opens the menu on the level map.
 	levelshow=gui_script.lvlshow;
 	// IsSound outlives the scene, so a menu loaded with the sound off keeps its music off.

@@ -15,13 +15,13 @@ public class spinosaurus : MonoBehaviour {
 		if(!gui_script.stopescene)InvokeRepeating("devalue",0,.02f);
 	}
 	
-	void stoperr () {
+	void stopMover () {
 		PlayerPrefs.SetInt("mover",0);
 	}
 	
 	void Update () {
 		// PlayerPrefs is global, so the first hit on any enemy raises "mover" for all of them.
-		// stoperr clears it 0.01 s later.
+		// stopMover clears it 0.01 s later.
 		if(PlayerPrefs.GetInt("mover")==1){
 			// A creature killed by its fifth hit only clears the flag. The charge under way is
 			// cancelled first, so a later flag does not add a second run.
@@ -34,7 +34,7 @@ public class spinosaurus : MonoBehaviour {
 				GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
 				Invoke("Walk_To_Player",1);
 			}
-			Invoke("stoperr",.01f);
+			Invoke("stopMover",.01f);
 		}
 		if(dead){
 				transform.LookAt(Target);
@@ -105,11 +105,11 @@ public class spinosaurus : MonoBehaviour {
 				Destroy(gameObject, 5);
 			}
 			// Every bullet hit schedules this, so the camera goes off 5 s after each hit.
-			Invoke("des22",5);
+			Invoke("hideActioncam",5);
 		}
 	}
 	
-	void  des22 () {
+	void  hideActioncam () {
 		actioncam.SetActive(false);
 	}
 	

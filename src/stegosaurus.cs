@@ -12,12 +12,12 @@ public class stegosaurus : MonoBehaviour {
 		if(!gui_script.stopescene)InvokeRepeating("devalue",0,.02f);
 	}
 	
-	void stoperr () {
+	void stopMover () {
 		PlayerPrefs.SetInt("mover",0);
 	}
 	
 	void Update () {
-		// "mover" is shared by every creature; stoperr clears it 0.01 s after this block runs.
+		// "mover" is shared by every creature; stopMover clears it 0.01 s after this block runs.
 		if(PlayerPrefs.GetInt("mover")==1){
 			// A creature killed by its fifth hit only clears the flag. The charge under way is
 			// cancelled first, so a later flag does not add a second run.
@@ -30,7 +30,7 @@ public class stegosaurus : MonoBehaviour {
 				GetComponent<Animation>().Play("swing1", PlayMode.StopAll);
 				Invoke("Walk_To_Player",1);
 			}
-			Invoke("stoperr",.01f);
+			Invoke("stopMover",.01f);
 		}
 		if(dead){
 				transform.LookAt(Target);
@@ -102,10 +102,10 @@ public class stegosaurus : MonoBehaviour {
 				Destroy(gameObject, 3);
 			}
 			// Every bullet hit schedules this, so the camera goes off 5 s after each hit.
-			Invoke("des22",5);
+			Invoke("hideActioncam",5);
 		}
 	}
-	void  des22 () {
+	void  hideActioncam () {
 		actioncam.SetActive(false);
 	}
 	
